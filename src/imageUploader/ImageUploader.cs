@@ -67,6 +67,7 @@ namespace imageUploader
 
             txtRutaSubir.Text = url;
             checkUrl(url);
+            appendParamsUrl();
 
             lblDirImgSinProces.Text = "Origen: " + folderDialogImgSinProces.SelectedPath;
             lblDirImgProces.Text = "Destino: " + folderDialogImgProces.SelectedPath;
@@ -229,7 +230,7 @@ namespace imageUploader
                 byte[] fileBytes = File.ReadAllBytes(img);
                 string encodedFile = Convert.ToBase64String(fileBytes);
 
-                await Task.Run(() => subirImagenes(img, img.Split('\\').Last(), encodedFile));
+                await Task.Run(() => subirImagenes(img, Path.GetFileName(img), encodedFile));
             }
 
             if (!setStop)
