@@ -9,7 +9,7 @@ if ! dpkg -s $packages >/dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $packages
 fi
 dotnet build tests -c Release
-runner=$(find "$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe)
+runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 &
     xvfb=$!

@@ -97,7 +97,7 @@ namespace imageUploader.Tests
 
     internal static class Wait
     {
-        public static T For<T>(Func<T> what, int seconds = 20)
+        public static T For<T>(Func<T> what)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (true)
@@ -107,7 +107,7 @@ namespace imageUploader.Tests
                 {
                     return value;
                 }
-                if (watch.Elapsed.TotalSeconds > seconds)
+                if (watch.Elapsed.TotalSeconds > 20)
                 {
                     throw new TimeoutException();
                 }
