@@ -570,11 +570,11 @@ internal partial class Module1
 		int* pointFields = (int*)ar_Point;
 		int x = pointFields[0];
 		int left = rectFields[0];
-		if ((x > left && x < rectFields[2]) || x == left)
+		if (x >= left && x < rectFields[2])
 		{
 			int y = pointFields[1];
 			int top = rectFields[1];
-			if ((y > top && y < rectFields[3]) || y == top)
+			if (y >= top && y < rectFields[3])
 			{
 				return true;
 			}

@@ -472,7 +472,7 @@ class k_PicasaUploader : k_ImageUploadBase
 
         int li_Index;
 
-        for(li_Index = 0; li_Index < System.Convert.ToInt32(lk_Feed.TotalResults); li_Index++)
+        for(li_Index = 0; li_Index < lk_Feed.Entries.Count; li_Index++)
         {
             if(lk_Feed.Entries[li_Index].Title.Text == as_AlbumName)
             {
@@ -480,7 +480,7 @@ class k_PicasaUploader : k_ImageUploadBase
             }
         }
 
-        if(li_Index < System.Convert.ToInt32(lk_Feed.TotalResults))
+        if(li_Index < lk_Feed.Entries.Count)
         {
             AlbumAccessor lk_Album = new AlbumAccessor((PicasaEntry)(lk_Feed.Entries[li_Index]));
             return lk_Album.Id;
@@ -570,10 +570,9 @@ class k_LocrUploader : k_ImageUploadBase
             throw new Exception("No XML");
         }
 
-        lr_Document.LoadXml(ls_Response);
-
         try
         {
+            lr_Document.LoadXml(ls_Response);
             if (lr_Document.DocumentElement.GetAttribute("status") != "ok")
             {
                 throw new Exception(lr_Document.DocumentElement.GetAttribute("status"));

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
@@ -30,7 +31,14 @@ namespace imageUploader.Tests
             {
                 foreach (Run run in starts.GetConsumingEnumerable())
                 {
-                    typeof(imageUploader).Assembly.EntryPoint.Invoke(null, null);
+                    try
+                    {
+                        typeof(imageUploader).Assembly.EntryPoint.Invoke(null, null);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        Console.Error.WriteLine(e.InnerException);
+                    }
                     run.Ended.Set();
                 }
             });
@@ -175,24 +183,24 @@ namespace imageUploader.Tests
         {
             while (listener.IsListening)
             {
-                HttpListenerContext context;
+                // Ends with the listener, also when it is closed in the middle of a post.
                 try
                 {
-                    context = listener.GetContext();
+                    HttpListenerContext context = listener.GetContext();
+                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    lock (Posts)
+                    {
+                        Posts.Add(new KeyValuePair<string, NameValueCollection>(context.Request.Url.PathAndQuery, HttpUtility.ParseQueryString(body)));
+                    }
+                    Thread.Sleep(Delay);
+                    byte[] reply = System.Text.Encoding.UTF8.GetBytes(Reply);
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
                 }
                 catch (Exception)
                 {
                     return;
                 }
-                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                lock (Posts)
-                {
-                    Posts.Add(new KeyValuePair<string, NameValueCollection>(context.Request.Url.PathAndQuery, HttpUtility.ParseQueryString(body)));
-                }
-                Thread.Sleep(Delay);
-                byte[] reply = System.Text.Encoding.UTF8.GetBytes(Reply);
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
             }
         }
 

@@ -13,17 +13,26 @@ namespace imageUploader.Tests
         public void StartCreatesTheFoldersShowsThemAndCountsOnlyImages()
         {
             long mark = Log.Mark();
-            using (Folders folders = new Folders("http://localhost:1", "a.jpg", "b.png", "notas.txt"))
-            using (Run run = new Run())
+            using (Folders folders = new Folders("http://localhost:1", "a.jpg", "b.png", "C.JPG", "notas.txt"))
             {
-                Assert.Equal("Image Uploader", run.Form.Text);
-                Assert.True(Directory.Exists(folders.Destination));
-                Assert.True(Directory.Exists(folders.Failed));
-                Assert.Equal("Origen: " + folders.Origin, run.Text("lblDirImgSinProces"));
-                Assert.Equal("Destino: " + folders.Destination, run.Text("lblDirImgProces"));
-                Assert.Equal("Fallidas: " + folders.Failed, run.Text("lblDirImgProcesFail"));
-                Assert.Equal("Imagenes a mover: 2", run.Text("lblCountImgMover"));
-                Assert.Contains("INFO ImageUploader is running", Log.Since(mark));
+                using (Run run = new Run())
+                {
+                    Assert.Equal("Image Uploader", run.Form.Text);
+                    Assert.True(Directory.Exists(folders.Destination));
+                    Assert.True(Directory.Exists(folders.Failed));
+                    Assert.Equal("Origen: " + folders.Origin, run.Text("lblDirImgSinProces"));
+                    Assert.Equal("Destino: " + folders.Destination, run.Text("lblDirImgProces"));
+                    Assert.Equal("Fallidas: " + folders.Failed, run.Text("lblDirImgProcesFail"));
+                    Assert.Equal("Imagenes a mover: 3", run.Text("lblCountImgMover"));
+                    Assert.Contains("INFO ImageUploader is running", Log.Since(mark));
+                }
+
+                // A saved empty server address still starts the program.
+                Properties.Settings.Default.rutaServer = "";
+                using (Run run = new Run())
+                {
+                    Assert.Equal("", run.Text("txtRutaSubir"));
+                }
             }
         }
 
@@ -160,7 +169,7 @@ namespace imageUploader.Tests
         }
 
         [Fact]
-        public void UploadMovesAnImageThatIsRefusedThreeTimesToTheFailedFolder()
+        public void UploadMovesAnImageThatIsRefusedThreeTimesOrCantBeSentToTheFailedFolder()
         {
             using (Server server = new Server { Reply = "{\"estado\":0}" })
             using (Folders folders = new Folders(server.Address, "a.jpg"))
@@ -172,6 +181,15 @@ namespace imageUploader.Tests
                 Assert.Equal(3, server.Posts.Count);
                 Assert.Equal(new[] { "a.jpg" }, folders.In(folders.Failed));
                 Assert.Empty(folders.In(folders.Destination));
+            }
+
+            using (Folders folders = new Folders("http://localhost:1", "a.jpg"))
+            using (Run run = new Run())
+            {
+                run.Click("btnIniciar");
+                Wait.For(() => run.Text("lblCountImgFallidas") == "Imagenes fallidas: 1");
+
+                Assert.Equal(new[] { "a.jpg" }, folders.In(folders.Failed));
             }
         }
 
@@ -186,12 +204,19 @@ namespace imageUploader.Tests
                 run.Click("btnIniciar");
                 Wait.For(() => run.Text("lblCountImgMovidas") == "Imagenes movidas: 1");
                 run.Click("btnIniciar");
+                // Iniciar again while the stopped upload still waits for its image starts nothing.
+                run.Click("btnIniciar");
 
                 Assert.Equal("Subida abortada", run.Text("lblProgress"));
                 Assert.Equal(Color.Red, run.Form.Invoke(new Func<Color>(() => run.Form.Controls["progressBar"].ForeColor)));
                 Wait.For(() => Log.Since(mark).Contains("Subida abortada en la imagen: "));
                 Assert.NotEmpty(folders.In(folders.Origin));
                 Assert.DoesNotContain("Subida completada con exito", Log.Since(mark));
+
+                run.Click("btnIniciar");
+                Wait.For(() => Log.Since(mark).Contains("Subida completada con exito"));
+                Assert.Equal(5, folders.In(folders.Destination).Length);
+                Assert.Equal(5, server.Posts.Count);
             }
         }
 

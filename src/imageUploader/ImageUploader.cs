@@ -19,7 +19,7 @@ namespace imageUploader
         private List<string> imgMovidas = new List<string>();
         private List<string> imgFallidas = new List<string>();
         private string[] imgMover = {};
-        private string url;
+        private string url = "";
         private static readonly int numIntentosSubida = 3;
         private static bool setStop = false;
         private string urlFinish = "/checkPhoto.php?action=add&namePhoto=*nombre*";
@@ -197,6 +197,7 @@ namespace imageUploader
                 lblProgress.Text = "Subida abortada";
                 ModifyProgressBarColor.SetState(progressBar, 2);
                 setStop = true;
+                btnIniciar.Enabled = false;
                 return;
             }
 
@@ -243,6 +244,7 @@ namespace imageUploader
             }
 
             btnIniciar.Text = "&Iniciar";
+            btnIniciar.Enabled = true;
         }
 
         private void subirImagenes(string rutaImg, string nomImg, string data)
@@ -250,12 +252,22 @@ namespace imageUploader
             bool isFail = false;
             for (int i = 0; i < numIntentosSubida; i++)
             {
-                string rutaUrl = url.Replace("*nombre*", nomImg);
+                string rutaUrl = url.Replace("*nombre*", Uri.EscapeDataString(nomImg));
                 var values = new NameValueCollection();
                 values["photoBase64"] = data;
-                values["path"] = txtDirImgServer.Text.Trim();
+                values["path"] = (string)txtDirImgServer.Invoke(new Func<string>(() => txtDirImgServer.Text.Trim()));
 
-                byte[] response = client.UploadValues(rutaUrl, values);
+                byte[] response;
+                try
+                {
+                    response = client.UploadValues(rutaUrl, values);
+                }
+                catch (WebException e)
+                {
+                    log.Error(e);
+                    isFail = true;
+                    continue;
+                }
                 string responseString = Encoding.Default.GetString(response);
                 log.Debug(responseString);
                 if (responseString.Contains("\"estado\":1"))
@@ -330,9 +342,11 @@ namespace imageUploader
         private string[] getOnlyImagesFromDirImgSinProces()
         {
             return Directory.GetFiles(folderDialogImgSinProces.SelectedPath, "*.*")
-                .Where(s => s.EndsWith(".jpg") || s.EndsWith(".bmp") || s.EndsWith(".gif") || s.EndsWith(".png") 
-                || s.EndsWith(".jpeg") || s.EndsWith(".jfif") || s.EndsWith(".tif") || s.EndsWith(".tiff") 
-                || s.EndsWith(".ico") || s.EndsWith(".gif"))
+                .Where(s => s.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase)
+                || s.EndsWith(".gif", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".png", StringComparison.OrdinalIgnoreCase)
+                || s.EndsWith(".jpeg", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".jfif", StringComparison.OrdinalIgnoreCase)
+                || s.EndsWith(".tif", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".tiff", StringComparison.OrdinalIgnoreCase)
+                || s.EndsWith(".ico", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".gif", StringComparison.OrdinalIgnoreCase))
                 .ToArray();
         }
 
