@@ -97,7 +97,6 @@ namespace imageUploader
             DialogResult result = folderDialogImgSinProces.ShowDialog();
             if (result == DialogResult.OK)
             {
-                imgMover = new string[0];
                 imgMover = getOnlyImagesFromDirImgSinProces();
                 
                 lblCountImgMover.Text = "Imagenes a mover: " + imgMover.Length;
@@ -183,7 +182,7 @@ namespace imageUploader
 
         private async void btnIniciar_Click(object sender, EventArgs e)
         {
-            bool isStarted = btnIniciar.Text.CompareTo("&Iniciar") == 0 ? true : false;
+            bool isStarted = btnIniciar.Text.CompareTo("&Iniciar") == 0;
             if(isStarted)
             {
                 btnIniciar.Text = "&Parar";
@@ -346,7 +345,7 @@ namespace imageUploader
                 || s.EndsWith(".gif", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".png", StringComparison.OrdinalIgnoreCase)
                 || s.EndsWith(".jpeg", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".jfif", StringComparison.OrdinalIgnoreCase)
                 || s.EndsWith(".tif", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".tiff", StringComparison.OrdinalIgnoreCase)
-                || s.EndsWith(".ico", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".gif", StringComparison.OrdinalIgnoreCase))
+                || s.EndsWith(".ico", StringComparison.OrdinalIgnoreCase))
                 .ToArray();
         }
 
