@@ -8,7 +8,7 @@ using Microsoft.VisualC;
 
 internal partial class Module1
 {
-  internal static unsafe void euf(k_ImageUploaderDialog* ak_Ptr_)
+  internal static unsafe void DeleteImageUploaderDialog(k_ImageUploaderDialog* ak_Ptr_)
   {
     if (ak_Ptr_ != null)
     {
@@ -16,7 +16,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void eug(k_ImageDownloaderDialog* ak_Ptr_)
+  internal static unsafe void DeleteImageDownloaderDialog(k_ImageDownloaderDialog* ak_Ptr_)
   {
     if (ak_Ptr_ != null)
     {
@@ -24,24 +24,24 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe DRALEVIO_GmbH.np* euj(DRALEVIO_GmbH.np* _First, DRALEVIO_GmbH.np* _Last, DRALEVIO_GmbH.np* _Dest)
+  internal static unsafe DRALEVIO_GmbH.np* CopyNpBackward(DRALEVIO_GmbH.np* _First, DRALEVIO_GmbH.np* _Last, DRALEVIO_GmbH.np* _Dest)
   {
     DRALEVIO_GmbH.np* source = _Last;
     DRALEVIO_GmbH.np* target = _Dest;
-    if ((nint)_First != (nint)_Last)
+    if (_First != _Last)
     {
       do
       {
         source = (DRALEVIO_GmbH.np*)((nint)source - 12);
         target = (DRALEVIO_GmbH.np*)((nint)target - 12);
-        ffe(target, source);
-      } while ((nint)source != (nint)_First);
+        AssignNp(target, source);
+      } while (source != _First);
     }
 
     return target;
   }
 
-  internal static unsafe void eum(std.oy* allocator, DRALEVIO_GmbH.np* _Ptr, DRALEVIO_GmbH.np* _Val)
+  internal static unsafe void ConstructNp(std.oy* allocator, DRALEVIO_GmbH.np* _Ptr, DRALEVIO_GmbH.np* _Val)
   {
     if (_Ptr != null)
     {
@@ -66,7 +66,7 @@ internal partial class Module1
     ewo((std.gv*)self);
   }
 
-  internal static unsafe void ewp(DRALEVIO_GmbH.qm* self)
+  internal static unsafe void ClearQmCounter(DRALEVIO_GmbH.qm* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
@@ -76,62 +76,62 @@ internal partial class Module1
     emk((std.hy*)((nint)_Ptr + 12));
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration exl(DRALEVIO_GmbH.rd.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration RdMemFnInvokerGetType(DRALEVIO_GmbH.rd.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration exq(DRALEVIO_GmbH.rf.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration RfMemFnInvokerGetType(DRALEVIO_GmbH.rf.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration exv(DRALEVIO_GmbH.rh.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration RhMemFnInvokerGetType(DRALEVIO_GmbH.rh.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration eya(DRALEVIO_GmbH.rj.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration RjMemFnInvokerGetType(DRALEVIO_GmbH.rj.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe void eye(DRALEVIO_GmbH.rl* self)
+  internal static unsafe void ClearRlCounter(DRALEVIO_GmbH.rl* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void eyg(DRALEVIO_GmbH.rm* self)
+  internal static unsafe void ClearRmCounter(DRALEVIO_GmbH.rm* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void eyi(DRALEVIO_GmbH.rn* self)
+  internal static unsafe void ClearRnCounter(DRALEVIO_GmbH.rn* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void eyk(DRALEVIO_GmbH.ro* self)
+  internal static unsafe void ClearRoCounter(DRALEVIO_GmbH.ro* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void eym(DRALEVIO_GmbH.rd.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteRdMemFnInvoker(DRALEVIO_GmbH.rd.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe void eyn(DRALEVIO_GmbH.rf.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteRfMemFnInvoker(DRALEVIO_GmbH.rf.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe void eyo(DRALEVIO_GmbH.rh.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteRhMemFnInvoker(DRALEVIO_GmbH.rh.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe void eyp(DRALEVIO_GmbH.rj.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteRjMemFnInvoker(DRALEVIO_GmbH.rj.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
@@ -146,13 +146,13 @@ internal partial class Module1
     return (std.sa*)((nint)self + 52);
   }
 
-  internal static unsafe std.sd* eza(std.sa* self, std.sd* result)
+  internal static unsafe std.sd* SaBegin(std.sa* self, std.sd* result)
   {
     *(int*)result = *(int*)((nint)self + 4);
     return result;
   }
 
-  internal static unsafe DRALEVIO_GmbH.nr* ezb(std.sa* self, uint _Pos)
+  internal static unsafe DRALEVIO_GmbH.nr* SaAt(std.sa* self, uint _Pos)
   {
     return (DRALEVIO_GmbH.nr*)(*(int*)((nint)self + 4) + (int)(_Pos * 12u));
   }
@@ -165,54 +165,54 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void ezo(std.sf* self, DRALEVIO_GmbH.nr* _Ptr, uint count)
+  internal static unsafe void DeallocateNr(std.sf* self, DRALEVIO_GmbH.nr* _Ptr, uint count)
   {
     delete((void*)_Ptr);
   }
 
-  internal static unsafe void ezq(DRALEVIO_GmbH.qn* self)
+  internal static unsafe void ClearQnCounter(DRALEVIO_GmbH.qn* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void ezv(DRALEVIO_GmbH.qh.k_Invoker* ak_Ptr_)
+  internal static unsafe void DeleteQhInvoker(DRALEVIO_GmbH.qh.k_Invoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe DRALEVIO_GmbH.nr* ezx(DRALEVIO_GmbH.nr* _First, DRALEVIO_GmbH.nr* _Last, DRALEVIO_GmbH.nr* _Dest)
+  internal static unsafe DRALEVIO_GmbH.nr* CopyNrBackward(DRALEVIO_GmbH.nr* _First, DRALEVIO_GmbH.nr* _Last, DRALEVIO_GmbH.nr* _Dest)
   {
     DRALEVIO_GmbH.nr* source = _Last;
     DRALEVIO_GmbH.nr* target = _Dest;
-    if ((nint)_First != (nint)_Last)
+    if (_First != _Last)
     {
       do
       {
         source = (DRALEVIO_GmbH.nr*)((nint)source - 12);
         target = (DRALEVIO_GmbH.nr*)((nint)target - 12);
         fak(target, source);
-      } while ((nint)source != (nint)_First);
+      } while (source != _First);
     }
 
     return target;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration faa(DRALEVIO_GmbH.sk.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration SkMemFnInvokerGetType(DRALEVIO_GmbH.sk.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe void fae(DRALEVIO_GmbH.sm* self)
+  internal static unsafe void ClearSmCounter(DRALEVIO_GmbH.sm* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void fah(DRALEVIO_GmbH.sk.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteSkMemFnInvoker(DRALEVIO_GmbH.sk.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe DRALEVIO_GmbH.nr* faj(DRALEVIO_GmbH.nr* self, DRALEVIO_GmbH.nr* ak_Ref)
+  internal static unsafe DRALEVIO_GmbH.nr* AssignNr(DRALEVIO_GmbH.nr* self, DRALEVIO_GmbH.nr* ak_Ref)
   {
     return fak(self, ak_Ref);
   }
@@ -240,52 +240,52 @@ internal partial class Module1
     fme(*(int*)((nint)self + 68), (ICarrouselItem*)self);
   }
 
-  internal static unsafe void fbl(DRALEVIO_GmbH.ta* self)
+  internal static unsafe void ClearTaCounter(DRALEVIO_GmbH.ta* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration fby(DRALEVIO_GmbH.tb.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration TbMemFnInvokerGetType(DRALEVIO_GmbH.tb.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration fcd(DRALEVIO_GmbH.td.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration TdMemFnInvokerGetType(DRALEVIO_GmbH.td.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration fci(DRALEVIO_GmbH.tf.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration TfMemFnInvokerGetType(DRALEVIO_GmbH.tf.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe void fcr(DRALEVIO_GmbH.th* self)
+  internal static unsafe void ClearThCounter(DRALEVIO_GmbH.th* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void fct(DRALEVIO_GmbH.ti* self)
+  internal static unsafe void ClearTiCounter(DRALEVIO_GmbH.ti* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void fcv(DRALEVIO_GmbH.tj* self)
+  internal static unsafe void ClearTjCounter(DRALEVIO_GmbH.tj* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void fcy(DRALEVIO_GmbH.tb.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteTbMemFnInvoker(DRALEVIO_GmbH.tb.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe void fcz(DRALEVIO_GmbH.td.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteTdMemFnInvoker(DRALEVIO_GmbH.td.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe void fda(DRALEVIO_GmbH.tf.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteTfMemFnInvoker(DRALEVIO_GmbH.tf.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
@@ -305,7 +305,7 @@ internal partial class Module1
     *(sbyte*)((nint)self + 124) = 0;
   }
 
-  internal static unsafe void fdu(std.om* self)
+  internal static unsafe void TidyOmVector(std.om* self)
   {
     uint first = (uint)(*(int*)((nint)self + 4));
     if (first != 0u)
@@ -319,27 +319,27 @@ internal partial class Module1
     *(int*)((nint)self + 12) = 0;
   }
 
-  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration fdz(DRALEVIO_GmbH.tp.k_MemFnInvoker* self)
+  internal static unsafe DRALEVIO_GmbH.r_InvokerType.Enumeration TpMemFnInvokerGetType(DRALEVIO_GmbH.tp.k_MemFnInvoker* self)
   {
     return DRALEVIO_GmbH.r_InvokerType.Enumeration.MemFn;
   }
 
-  internal static unsafe void fee(DRALEVIO_GmbH.tr* self)
+  internal static unsafe void ClearTrCounter(DRALEVIO_GmbH.tr* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void feg(DRALEVIO_GmbH.tp.k_MemFnInvoker* ak_Ptr_)
+  internal static unsafe void DeleteTpMemFnInvoker(DRALEVIO_GmbH.tp.k_MemFnInvoker* ak_Ptr_)
   {
     delete((void*)ak_Ptr_);
   }
 
-  internal static unsafe IComponent* fen(Pcf.r_NullCreateHelper* self)
+  internal static unsafe IComponent* NullCreateHelperCreateComponent(Pcf.r_NullCreateHelper* self)
   {
     return null;
   }
 
-  internal static unsafe Pcf.ICreateHelperBase* feo(Pcf.r_NullCreateHelper* self)
+  internal static unsafe Pcf.ICreateHelperBase* NullCreateHelperGetBase(Pcf.r_NullCreateHelper* self)
   {
     return (Pcf.ICreateHelperBase*)self;
   }
@@ -349,7 +349,7 @@ internal partial class Module1
     feu((k_PxNodeRenameAction*)((nint)self + 172));
   }
 
-  internal static unsafe int fey(ATL.ak* self, char* psz)
+  internal static unsafe int StringCompareNoCase(ATL.ak* self, char* psz)
   {
     if (psz == null)
     {
@@ -359,7 +359,7 @@ internal partial class Module1
     return _wcsicmp((char*)(*(int*)self), psz);
   }
 
-  internal static unsafe DRALEVIO_GmbH.np* ffe(DRALEVIO_GmbH.np* self, DRALEVIO_GmbH.np* other)
+  internal static unsafe DRALEVIO_GmbH.np* AssignNp(DRALEVIO_GmbH.np* self, DRALEVIO_GmbH.np* other)
   {
     euh((DRALEVIO_GmbH.ot*)self, (DRALEVIO_GmbH.ot*)other);
     return self;
@@ -369,22 +369,22 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void fft(DRALEVIO_GmbH.ua* self)
+  internal static unsafe void ClearUaCounter(DRALEVIO_GmbH.ua* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void ffv(DRALEVIO_GmbH.ub* self)
+  internal static unsafe void ClearUbCounter(DRALEVIO_GmbH.ub* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void ffx(DRALEVIO_GmbH.uc* self)
+  internal static unsafe void ClearUcCounter(DRALEVIO_GmbH.uc* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
 
-  internal static unsafe void ffz(DRALEVIO_GmbH.ud* self)
+  internal static unsafe void ClearUdCounter(DRALEVIO_GmbH.ud* self)
   {
     *(int*)((nint)self + 40) = 0;
   }
@@ -409,7 +409,7 @@ internal partial class Module1
     fgn((nz*)((nint)self + 308));
   }
 
-  internal static unsafe void fgx(std.pb* self)
+  internal static unsafe void TidyPbVector(std.pb* self)
   {
     uint first = (uint)(*(int*)((nint)self + 4));
     if (first != 0u)
@@ -423,7 +423,7 @@ internal partial class Module1
     *(int*)((nint)self + 12) = 0;
   }
 
-  internal static unsafe void fgy(std.pc* self)
+  internal static unsafe void TidyPcVector(std.pc* self)
   {
     uint first = (uint)(*(int*)((nint)self + 4));
     if (first != 0u)
@@ -437,7 +437,7 @@ internal partial class Module1
     *(int*)((nint)self + 12) = 0;
   }
 
-  internal static unsafe void* fhe(std.oo._Node* self, uint flags)
+  internal static unsafe void* DestroyOoNode(std.oo._Node* self, uint flags)
   {
     fgl((std.od*)((nint)self + 12));
     if ((flags & 1u) != 0u)
@@ -448,7 +448,7 @@ internal partial class Module1
     return (void*)self;
   }
 
-  internal static unsafe DRALEVIO_GmbH.hh* fhi(std.ns* self, uint _Pos)
+  internal static unsafe DRALEVIO_GmbH.hh* NsAt(std.ns* self, uint _Pos)
   {
     return (DRALEVIO_GmbH.hh*)(*(int*)((nint)self + 4) + (int)(_Pos * 12u));
   }
@@ -474,42 +474,42 @@ internal partial class Module1
     fhx((nt.k_ParsePxPathAsyncJob*)((nint)self + 28));
   }
 
-  internal static unsafe r_TdbThumbnail* fif(r_TdbThumbnail* _First, r_TdbThumbnail* _Last, r_TdbThumbnail* _Dest)
+  internal static unsafe r_TdbThumbnail* CopyThumbnailsBackward(r_TdbThumbnail* _First, r_TdbThumbnail* _Last, r_TdbThumbnail* _Dest)
   {
     r_TdbThumbnail* source = _Last;
     r_TdbThumbnail* target = _Dest;
-    if ((nint)_First != (nint)_Last)
+    if (_First != _Last)
     {
       do
       {
         source = (r_TdbThumbnail*)((nint)source - 80);
         target = (r_TdbThumbnail*)((nint)target - 80);
         dgz(target, source);
-      } while ((nint)source != (nint)_First);
+      } while (source != _First);
     }
 
     return target;
   }
 
-  internal static unsafe r_Point* fih(r_Rect* self, r_Point* result)
+  internal static unsafe r_Point* RectBottomRight(r_Rect* self, r_Point* result)
   {
     *(int*)result = *(int*)((nint)self + 8);
     *(int*)((nint)result + 4) = *(int*)((nint)self + 12);
     return result;
   }
 
-  internal static unsafe void fik(r_PhotoUpload* self)
+  internal static unsafe void DestroyPhotoUpload(r_PhotoUpload* self)
   {
     dem((r_ImageInfo*)((nint)self + 16));
   }
 
-  internal static unsafe r_TdbTag* fip(std.hd* self, uint _Pos)
+  internal static unsafe r_TdbTag* TagVectorAt(std.hd* self, uint _Pos)
   {
     return (r_TdbTag*)(*(int*)((nint)self + 4) + (int)(_Pos * 56u));
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fis()
+  internal static bool IsSafeForManagedCode()
   {
     if (__native_dllmain_reason == uint.MaxValue)
     {
@@ -524,14 +524,14 @@ internal partial class Module1
     return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
   }
 
-  internal static unsafe int fit(void* cookie)
+  internal static unsafe int DoNothing(void* cookie)
   {
     GC.KeepAlive(int.MaxValue);
     return 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fiw()
+  internal static bool NeedsInitialization()
   {
     return (fiu() && !cpu) || (fiv() && !cpw && __native_startup_state == __enative_startup_state.__uninitialized);
   }
@@ -571,17 +571,17 @@ internal partial class Module1
     cpf = default(c.Progress.State);
   }
 
-  internal static unsafe void fjg(c.LanguageSupport* self)
+  internal static unsafe void LanguageSupportInitializeDefaultAppDomain(c.LanguageSupport* self)
   {
-    fjw((ue*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    AssignUe((ue*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
     fix();
   }
 
   [DebuggerStepThrough]
-  internal static unsafe void fjk(c.LanguageSupport* self)
+  internal static unsafe void LanguageSupportRegisterUnloadEvents(c.LanguageSupport* self)
   {
-    fjw((ue*)self, "The C++ module failed to load during registration for the unload events.\n");
-    fmp(new EventHandler(fjp));
+    AssignUe((ue*)self, "The C++ module failed to load during registration for the unload events.\n");
+    fmp(new EventHandler(DomainUnload));
   }
 
   internal static void fjm()
@@ -606,7 +606,7 @@ internal partial class Module1
 
   [PrePrepareMethod]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static void fjp(object source, EventArgs arguments)
+  internal static void DomainUnload(object source, EventArgs arguments)
   {
     if (cpm != 0 && Interlocked.Exchange(ref cpc, 1) == 0)
     {
@@ -621,7 +621,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static unsafe void fjq(c.LanguageSupport* self, Exception innerException)
+  internal static unsafe void LanguageSupportCleanup(c.LanguageSupport* self, Exception innerException)
   {
     try
     {
@@ -644,13 +644,13 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static unsafe void fjr(c.LanguageSupport* self)
+  internal static unsafe void LanguageSupportInitialize(c.LanguageSupport* self)
   {
     bool referenceTaken = false;
     RuntimeHelpers.PrepareConstrainedRegions();
     try
     {
-      fjw((ue*)self, "The C++ module failed to load.\n");
+      AssignUe((ue*)self, "The C++ module failed to load.\n");
       RuntimeHelpers.PrepareConstrainedRegions();
       try
       {
@@ -667,35 +667,35 @@ internal partial class Module1
     {
       if (referenceTaken)
       {
-        fjq(self, exception);
+        LanguageSupportCleanup(self, exception);
       }
 
-      fmm(fjx((ue*)self), exception);
+      fmm(UeGetString((ue*)self), exception);
     }
     catch
     {
       if (referenceTaken)
       {
-        fjq(self, null);
+        LanguageSupportCleanup(self, null);
       }
 
-      fmm(fjx((ue*)self), (Exception)null);
+      fmm(UeGetString((ue*)self), (Exception)null);
     }
   }
 
-  internal static unsafe c.LanguageSupport* fjs(c.LanguageSupport* self)
+  internal static unsafe c.LanguageSupport* LanguageSupportConstruct(c.LanguageSupport* self)
   {
-    fju((ue*)self);
+    ConstructUe((ue*)self);
     return self;
   }
 
-  internal static unsafe void fjt(c.LanguageSupport* self)
+  internal static unsafe void LanguageSupportDestroy(c.LanguageSupport* self)
   {
-    fjv((ue*)self);
+    DestroyUe((ue*)self);
   }
 
   [DebuggerStepThrough]
-  internal static unsafe ue* fju(ue* self)
+  internal static unsafe ue* ConstructUe(ue* self)
   {
     IntPtr handle = (IntPtr)GCHandle.Alloc(null);
     *(int*)self = handle.ToInt32();
@@ -703,37 +703,33 @@ internal partial class Module1
   }
 
   [DebuggerStepThrough]
-  internal static unsafe void fjv(ue* self)
+  internal static unsafe void DestroyUe(ue* self)
   {
-    IntPtr intPtr = new IntPtr(*(int*)self);
-    GCHandle gCHandle = (GCHandle)intPtr;
-    gCHandle.Free();
+    GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+    handle.Free();
     *(int*)self = 0;
   }
 
   [DebuggerStepThrough]
-  internal static unsafe ue* fjw(ue* self, string target)
+  internal static unsafe ue* AssignUe(ue* self, string target)
   {
-    IntPtr intPtr = new IntPtr(*(int*)self);
-    GCHandle gCHandle = (GCHandle)intPtr;
-    gCHandle.Target = target;
+    GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+    handle.Target = target;
     return self;
   }
 
-  internal static unsafe string fjx(ue* self)
+  internal static unsafe string UeGetString(ue* self)
   {
-    IntPtr intPtr = new IntPtr(*(int*)self);
-    GCHandle gCHandle = (GCHandle)intPtr;
-    return (string)gCHandle.Target;
+    GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+    return (string)handle.Target;
   }
 
   [DebuggerStepThrough]
-  internal static unsafe ValueType fjz()
+  internal static unsafe ValueType GetLockHandle()
   {
     if (cqj != 0)
     {
-      IntPtr intPtr = new IntPtr(cqj);
-      return GCHandle.FromIntPtr(intPtr);
+      return GCHandle.FromIntPtr(new IntPtr(cqj));
     }
 
     return null;
@@ -741,15 +737,15 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fkd()
+  internal static bool LockExists()
   {
     return fkb() != null;
   }
 
   [DebuggerStepThrough]
-  internal static unsafe void fke()
+  internal static unsafe void AddLockReference()
   {
-    if (!fkd())
+    if (!LockExists())
     {
       object value = new object();
       cqj = 0;
@@ -762,10 +758,10 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fkf()
+  internal static bool EnterLock()
   {
     bool result = false;
-    if (fkd())
+    if (LockExists())
     {
       Monitor.Enter(fkb());
       result = true;
@@ -776,10 +772,10 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fkg()
+  internal static bool ExitLock()
   {
     bool result = false;
-    if (fkd())
+    if (LockExists())
     {
       Monitor.Exit(fkb());
       result = true;
@@ -790,14 +786,14 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool fkh()
+  internal static bool InitializeLock()
   {
-    fke();
-    return fkd();
+    AddLockReference();
+    return LockExists();
   }
 
   [DebuggerStepThrough]
-  internal static void fki()
+  internal static void RemoveLockReference()
   {
     cqk--;
     if (cqk == 0)
@@ -810,12 +806,12 @@ internal partial class Module1
   internal static unsafe int _initatexit_m()
   {
     int num = 0;
-    if (fkh())
+    if (InitializeLock())
     {
       IntPtr intPtr = Marshal.AllocHGlobal(128);
-      cqh = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
-      cqi = cqh;
-      cqg = 32u;
+      __onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+      __onexitend_m = __onexitbegin_m;
+      __exit_list_size = 32u;
       num = 1;
     }
 
@@ -825,7 +821,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe int _initatexit_app_domain()
   {
-    if (fkh())
+    if (InitializeLock())
     {
       IntPtr intPtr = Marshal.AllocHGlobal(128);
       __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
@@ -837,15 +833,15 @@ internal partial class Module1
   }
 
   [DebuggerStepThrough]
-  internal static ModuleHandle fkj()
+  internal static ModuleHandle GetThisModuleHandle()
   {
     return typeof(c.ThisModule).Module.ModuleHandle;
   }
 
   [DebuggerStepThrough]
-  internal static unsafe delegate*<void*> fkk(delegate*<void*> methodToken)
+  internal static unsafe delegate*<void*> ResolveMethodToken(delegate*<void*> methodToken)
   {
-    ModuleHandle module = fkj();
+    ModuleHandle module = GetThisModuleHandle();
     RuntimeMethodHandle method = module.ResolveMethodHandle((int)methodToken);
     IntPtr pointer = method.GetFunctionPointer();
     return (delegate*<void*>)pointer.ToPointer();
@@ -865,7 +861,7 @@ internal struct k_FrameCollection
   internal struct r_FindIdPredicate
   {
     [SpecialName]
-    public static unsafe void fmx(k_FrameCollection.r_FindIdPredicate* self, k_FrameCollection.r_FindIdPredicate* other)
+    public static unsafe void Copy(k_FrameCollection.r_FindIdPredicate* self, k_FrameCollection.r_FindIdPredicate* other)
     {
       ATL.CStringData* data = Module1.csx((ATL.CStringData*)(*(int*)other - 16));
       *(int*)self = (int)((nint)data + 16);
