@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-internal partial class Module1
+internal partial class NativeModule
 {
 	[DllImport("msvcr90.dll", EntryPoint = "ceil", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.VisualC;
 
-internal partial class Module1
+internal partial class NativeModule
 {
   internal static unsafe void DeleteImageUploaderDialog(k_ImageUploaderDialog* ak_Ptr_)
   {
@@ -863,7 +863,7 @@ internal struct k_FrameCollection
     [SpecialName]
     public static unsafe void Copy(k_FrameCollection.r_FindIdPredicate* self, k_FrameCollection.r_FindIdPredicate* other)
     {
-      ATL.CStringData* data = Module1.csx((ATL.CStringData*)(*(int*)other - 16));
+      ATL.CStringData* data = NativeModule.csx((ATL.CStringData*)(*(int*)other - 16));
       *(int*)self = (int)((nint)data + 16);
     }
   }
