@@ -126,10 +126,10 @@ class k_ImageshackUploader : k_ImageUploadBase
 {
     private static bool CheckForLogin(string as_Username, string as_RegCode)
     {
-        WebClient lk_Listener = new WebClient();
+        WebClient lk_Client = new WebClient();
 
         // Use the API to see if the hash is a valid one and if it is correct!
-        string ls_Login = Encoding.Default.GetString(lk_Listener.DownloadData("http://reg.imageshack.us/setlogin.php?xml=yes&login=" + as_RegCode));
+        string ls_Login = Encoding.Default.GetString(lk_Client.DownloadData("http://reg.imageshack.us/setlogin.php?xml=yes&login=" + as_RegCode));
 
         if(ls_Login.Contains("<exists>yes</exists>"))
         {
@@ -496,11 +496,7 @@ class k_PicasaUploader : k_ImageUploadBase
 
         System.Uri lk_PostUri = new System.Uri(PicasaQuery.CreatePicasaUri("default"));
 
-        Google.GData.Client.AtomEntry lk_AtomEntry;
-
-        lk_AtomEntry = this.mk_Picasa.Insert(lk_PostUri, lk_Album);
-
-        PicasaEntry lk_ReturnedAlbum = (PicasaEntry)lk_AtomEntry;
+        PicasaEntry lk_ReturnedAlbum = (PicasaEntry)this.mk_Picasa.Insert(lk_PostUri, lk_Album);
 
         return new AlbumAccessor(lk_ReturnedAlbum).Id;
     }
@@ -543,8 +539,8 @@ class k_LocrUploader : k_ImageUploadBase
     {
         try 
         {
-           WebClient lk_Listener = new WebClient();
-        byte[] lr_Response = lk_Listener.DownloadData(as_Address);
+           WebClient lk_Client = new WebClient();
+        byte[] lr_Response = lk_Client.DownloadData(as_Address);
         return System.Text.Encoding.Default.GetString(lr_Response);
         }
       catch(System.Exception ex)
